@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Live.Tests {
+	/// <summary>
+	/// A working folder for LIVE (live/live.ini, live/scenes/, ../fixture/) made from the texts a
+	/// test gives, with Form1 started in it as the program starts it.
+	/// </summary>
+	class Stage : IDisposable {
+		const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+		public readonly string Folder = Path.Combine(Path.GetTempPath(), "live-test-" + Guid.NewGuid().ToString("N"));
+		readonly string previous_folder = Directory.GetCurrentDirectory();
+		public Form1 Form;
+
+		/// <summary>scenes: pairs of a scene name and its file's text.</summary>
+		public Stage(string settings, params string[] scenes) {
+			Directory.CreateDirectory(Path.Combine(Folder, "live", "scenes"));
+			Directory.CreateDirectory(Path.Combine(Folder, "fixture", "private"));
+			File.WriteAllText(Path.Combine(Folder, "live", "live.ini"), settings);
+			for (int i = 0; i < scenes.Length; i += 2) {
+				File.WriteAllText(Path.Combine(Folder, "live", "scenes", scenes[i] + ".ini"), scenes[i + 1]);
+			}
+			Directory.SetCurrentDirectory(Path.Combine(Folder, "live"));
+		}
+
+		public Stage Start() {
+			return Start(new Form1());
+		}
+
+		public Stage Start(Form1 form) {
+			Form = form;
+			return this;
+		}
+
+		public string Settings {
+			get { return File.ReadAllText(Path.Combine(Folder, "live", "live.ini")); }
+		}
+
+		public T Get<T>(string field) {
+			return (T)typeof(Form1).GetField(field, ANY).GetValue(Form);
+		}
+
+		public void Set(string field, object value) {
+			typeof(Form1).GetField(field, ANY).SetValue(Form, value);
+		}
+
+		public object Call(string method, params object[] arguments) {
+			return typeof(Form1).GetMethod(method, ANY).Invoke(Form, arguments);
+		}
+
+		/// <summary>A field of a button of struct_tabpage, as Form1 holds it.</summary>
+		public object Button(int page, int button, string field) {
+			Array pages = Get<Array>("struct_tabpage");
+			object tab = pages.GetValue(page);
+			Array buttons = (Array)tab.GetType().GetField("struct_button").GetValue(tab);
+			object b = buttons.GetValue(button);
+			return b.GetType().GetField(field).GetValue(b);
+		}
+
+		public void Tick(int times) {
+			for (int i = 0; i < times; i++) {
+				Call("timer_dmx_Tick", null, EventArgs.Empty);
+			}
+		}
+
+		public void Dispose() {
+			if (Form != null) {
+				Form.Dispose();
+			}
+			Directory.SetCurrentDirectory(previous_folder);
+			Directory.Delete(Folder, true);
+		}
+	}
+}
