@@ -407,8 +407,9 @@ namespace Live {
 		/// </summary>
 		private void textBox_manual_bpm_Leave(object sender, EventArgs e) {
 			try {
-				manual_bpm = Convert.ToInt32(textBox_manual_bpm.Text);
-				timer_manual_bpm.Interval = (60000 / manual_bpm);
+				int bpm = Convert.ToInt32(textBox_manual_bpm.Text);
+				timer_manual_bpm.Interval = (60000 / bpm);
+				manual_bpm = bpm;
 				timer_manual_bpm.Start();
 			}
 			catch {

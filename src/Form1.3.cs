@@ -271,17 +271,17 @@ namespace Live {
 					b.column = get_int_from_ini(key, "column", SETTINGS_FILE);
 					b.dmx = get_int_from_ini(key, "dmx", SETTINGS_FILE);
 					b.midi_channel = get_int_from_ini(key, "midi_channel", SETTINGS_FILE);
-					// Unset, the note and the calendar match nothing.
+					// Unset, the note and the calendar hours match nothing.
 					b.midi_note = get_int_from_ini(key, "midi_note", SETTINGS_FILE, -1);
-					b.struct_calendar.year = get_int_from_ini(key, "year", SETTINGS_FILE, -1);
-					b.struct_calendar.month = get_int_from_ini(key, "month", SETTINGS_FILE, -1);
-					b.struct_calendar.day = get_int_from_ini(key, "day", SETTINGS_FILE, -1);
+					b.struct_calendar.year = get_int_from_ini(key, "year", SETTINGS_FILE);
+					b.struct_calendar.month = get_int_from_ini(key, "month", SETTINGS_FILE);
+					b.struct_calendar.day = get_int_from_ini(key, "day", SETTINGS_FILE);
 					b.struct_calendar.hour = get_int_from_ini(key, "hour", SETTINGS_FILE, -1);
-					b.struct_calendar.minute = get_int_from_ini(key, "minute", SETTINGS_FILE, -1);
-					b.struct_calendar.second = get_int_from_ini(key, "second", SETTINGS_FILE, -1);
+					b.struct_calendar.minute = get_int_from_ini(key, "minute", SETTINGS_FILE);
+					b.struct_calendar.second = get_int_from_ini(key, "second", SETTINGS_FILE);
 					b.struct_calendar.hour_off = get_int_from_ini(key, "hour_off", SETTINGS_FILE, -1);
-					b.struct_calendar.minute_off = get_int_from_ini(key, "minute_off", SETTINGS_FILE, -1);
-					b.struct_calendar.second_off = get_int_from_ini(key, "second_off", SETTINGS_FILE, -1);
+					b.struct_calendar.minute_off = get_int_from_ini(key, "minute_off", SETTINGS_FILE);
+					b.struct_calendar.second_off = get_int_from_ini(key, "second_off", SETTINGS_FILE);
 					b.flash = get_bool_from_ini(key, "flash");
 					b.no_loop = get_bool_from_ini(key, "no_loop");
 					b.speed = get_int_from_ini(key, "speed", SETTINGS_FILE, 100);

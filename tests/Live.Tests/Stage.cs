@@ -27,6 +27,16 @@ namespace Live.Tests {
 			Directory.SetCurrentDirectory(Path.Combine(Folder, "live"));
 		}
 
+		/// <summary>Patches one fixture at address 10 whose model file lists these channel names.</summary>
+		public Stage Fixture(params string[] channels) {
+			File.WriteAllText(Path.Combine(Folder, "fixture", "fixtures.ini"), "[Fixture1]\nname=head\naddress=10\nmodel=head\n");
+			for (int i = 0; i < channels.Length; i++) {
+				channels[i] = "Channel " + (i + 1) + " " + channels[i];
+			}
+			File.WriteAllLines(Path.Combine(Folder, "fixture", "private", "head.txt"), channels);
+			return this;
+		}
+
 		public Stage Start() {
 			return Start(new Form1());
 		}
