@@ -305,9 +305,8 @@ namespace Live {
 							int nb_received = Math.Min(cds.cbData, NB_CHANNELS_PER_UNIVERSE);
 							for (i = 0; i < nb_received; i++) {
 								dmx_input[i] = Marshal.ReadByte(cds.lpData);
-								// The pointer is cast to Int32 as it steps through the buffer, so
-								// it relies on addresses fitting in 32 bits.
-								cds.lpData = (IntPtr)((Int32)cds.lpData + 1);
+								// The pointer steps through the buffer at its full width.
+								cds.lpData = IntPtr.Add(cds.lpData, 1);
 							}
 							
 							for (int page = 0; page < nb_pages; page++) {

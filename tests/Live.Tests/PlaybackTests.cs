@@ -39,29 +39,20 @@ namespace Live.Tests {
 		public void The_output_goes_to_the_DMX_interface_program_while_DMX_is_on() {
 			using (Stage stage = Playing("name=chase\n" + ALWAYS, "chase", CHASE)) {
 				File.AppendAllText("live.ini", "[options]\ndmx_on_at_launch=yes\n");
-				Environment.SetEnvironmentVariable("LIVE_WINDOWS", stage.Folder);
-				string folder = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
-				Process window = Process.Start(new ProcessStartInfo(Path.Combine(folder, "window"), "control_board") { UseShellExecute = false, RedirectStandardOutput = true });
-				try {
-					Assert.Equal("window control_board open", window.StandardOutput.ReadLine());
-					stage.Start();
-					Assert.True(stage.Get<bool>("live_dmx_is_on"));
-					stage.Call("add_button", "chase", 0, 0);
-					stage.Tick(15);
-					stage.Set("live_dmx_is_on", false);
-					stage.Tick(1);
-					stage.Set("live_dmx_is_on", true);
-					stage.Tick(1);
-					for (int tick = 1; tick < 15; tick++) {
-						window.StandardOutput.ReadLine();
-					}
-					Assert.Equal("frame from user screen: 1=100 2=255", window.StandardOutput.ReadLine());
-					Assert.Equal("frame from user screen: 1=140 2=255", window.StandardOutput.ReadLine());
+				Process window = stage.Window("control_board");
+				stage.Start();
+				Assert.True(stage.Get<bool>("live_dmx_is_on"));
+				stage.Call("add_button", "chase", 0, 0);
+				stage.Tick(15);
+				stage.Set("live_dmx_is_on", false);
+				stage.Tick(1);
+				stage.Set("live_dmx_is_on", true);
+				stage.Tick(1);
+				for (int tick = 1; tick < 15; tick++) {
+					window.StandardOutput.ReadLine();
 				}
-				finally {
-					window.Kill();
-					Environment.SetEnvironmentVariable("LIVE_WINDOWS", null);
-				}
+				Assert.Equal("frame from user screen: 1=100 2=255", window.StandardOutput.ReadLine());
+				Assert.Equal("frame from user screen: 1=140 2=255", window.StandardOutput.ReadLine());
 			}
 		}
 

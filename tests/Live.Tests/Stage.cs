@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Xunit;
@@ -15,6 +17,7 @@ namespace Live.Tests {
 		public readonly string Folder = Path.Combine(Path.GetTempPath(), "live-test-" + Guid.NewGuid().ToString("N"));
 		readonly string previous_folder = Directory.GetCurrentDirectory();
 		public Form1 Form;
+		readonly List<Process> windows = new List<Process>();
 
 		/// <summary>scenes: pairs of a scene name and its file's text.</summary>
 		public Stage(string settings, params string[] scenes) {
@@ -25,6 +28,16 @@ namespace Live.Tests {
 				File.WriteAllText(Path.Combine(Folder, "live", "scenes", scenes[i] + ".ini"), scenes[i + 1]);
 			}
 			Directory.SetCurrentDirectory(Path.Combine(Folder, "live"));
+			Environment.SetEnvironmentVariable("LIVE_WINDOWS", Folder);
+		}
+
+		/// <summary>Opens the window stand-in of that title, ready for messages.</summary>
+		public Process Window(string title) {
+			string folder = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+			Process window = Process.Start(new ProcessStartInfo(Path.Combine(folder, "window"), title) { UseShellExecute = false, RedirectStandardOutput = true });
+			windows.Add(window);
+			Assert.Equal("window " + title + " open", window.StandardOutput.ReadLine());
+			return window;
 		}
 
 		/// <summary>Patches one fixture at address 10 whose model file lists these channel names.</summary>
@@ -81,6 +94,10 @@ namespace Live.Tests {
 			if (Form != null) {
 				Form.Dispose();
 			}
+			foreach (Process window in windows) {
+				window.Kill();
+			}
+			Environment.SetEnvironmentVariable("LIVE_WINDOWS", null);
 			Directory.SetCurrentDirectory(previous_folder);
 			Directory.Delete(Folder, true);
 		}
