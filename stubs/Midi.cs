@@ -51,7 +51,7 @@ namespace Multimedia.Midi {
 		void Read(string path) {
 			// A FIFO reaches end of file each time its writer closes it, so it is opened again.
 			while (true) {
-				using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read)) {
+				using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
 					Parse(stream);
 				}
 			}

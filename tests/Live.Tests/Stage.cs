@@ -84,6 +84,14 @@ namespace Live.Tests {
 			return b.GetType().GetField(field).GetValue(b);
 		}
 
+		public void SetButton(int page, int button, string field, object value) {
+			object tab = Get<Array>("struct_tabpage").GetValue(page);
+			Array buttons = (Array)tab.GetType().GetField("struct_button").GetValue(tab);
+			object b = buttons.GetValue(button);
+			b.GetType().GetField(field).SetValue(b, value);
+			buttons.SetValue(b, button);
+		}
+
 		public void Tick(int times) {
 			for (int i = 0; i < times; i++) {
 				Call("timer_dmx_Tick", null, EventArgs.Empty);

@@ -14,16 +14,17 @@ namespace Live.Tests {
 			using (Stage stage = new Stage(BOARD)) {
 				Process first = Start(), second = null;
 				try {
-					Assert.True(WaitForWindow("\"LIVE\""));
+					Assert.True(WaitForWindow("\"LIVE\""), first.HasExited ? first.StandardError.ReadToEnd() : "running");
 					second = Start();
-					Assert.True(WaitForWindow("\"Error\""));
-					Assert.False(first.HasExited);
+					Assert.True(WaitForWindow("\"Error\""), Windows() + (second.HasExited ? second.StandardError.ReadToEnd() : ""));
+					Assert.False(first.HasExited, first.HasExited ? first.StandardError.ReadToEnd() : "");
 					Assert.Equal(2, Windows().Split(new[] { "\"LIVE\"" }, StringSplitOptions.None).Length);
 				}
 				finally {
-					first.Kill();
-					if (second != null && !second.HasExited) {
-						second.Kill();
+					foreach (Process copy in new[] { first, second }) {
+						if (copy != null && !copy.HasExited) {
+							copy.Kill();
+						}
 					}
 				}
 			}
@@ -52,11 +53,19 @@ namespace Live.Tests {
 			}
 		}
 
+		/// <summary>
+		/// Starts a copy of LIVE and gives it two seconds to look for another before any other
+		/// process is started: under Mono, a process that ends while LIVE reads the names of the
+		/// processes makes its start fail.
+		/// </summary>
 		static Process Start() {
 			string folder = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
 			ProcessStartInfo start = new ProcessStartInfo(Path.Combine(folder, "Live"), Path.Combine(folder, "Live.exe"));
 			start.UseShellExecute = false;
-			return Process.Start(start);
+			start.RedirectStandardError = true;
+			Process copy = Process.Start(start);
+			Thread.Sleep(2000);
+			return copy;
 		}
 
 		static string Windows() {
