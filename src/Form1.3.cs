@@ -47,7 +47,7 @@ namespace Live {
 		bool live_dmx_is_on, live_3d_is_on;
 		byte[] dmx_input = new byte[NB_CHANNELS_PER_UNIVERSE];
 		byte[] dmx_input_previous = new byte[NB_CHANNELS_PER_UNIVERSE];
-		int lang;
+		internal int lang;
 		int manual_bpm = 120;
 		int nb_press_manual_bpm;
 		DateTime manual_time1, manual_time2;
@@ -55,7 +55,7 @@ namespace Live {
 		bool[] midi_channel_is_used = new bool[16];
 		bool maximize, disable_resizing, allow_shutdown, lock_screen, dmx_on_at_launch;
 		string screen_password = "";
-		bool color_button_screen_is_on;
+		internal bool color_button_screen_is_on;
 		STRUCT_COORD right_clicked_button;
 		string original_path;
 		int nb_boards = 1;
@@ -102,6 +102,7 @@ namespace Live {
 				tabControl_board[board] = new TabControl();
 				tabControl_board[board].Dock = DockStyle.Fill;
 				tabControl_board[board].ContextMenuStrip = contextMenuStrip_page;
+				tabControl_board[board].MouseDown += board_MouseDown;
 				panel_boards.Controls.Add(tabControl_board[board], board % 2, board / 2);
 			}
 			struct_tabpage[TIMELINE_PAGE].struct_button = new STRUCT_BUTTON[timeline_scene.Length];
@@ -118,6 +119,7 @@ namespace Live {
 			read_16bits_channels();
 			pictureBox_timeline.BackgroundImage = Live.Properties.Resources.red_light;
 			live_dmx_is_on = dmx_on_at_launch;
+			lock_board();
 			if (maximize) {
 				WindowState = FormWindowState.Maximized;
 			}
@@ -152,6 +154,59 @@ namespace Live {
 			toolTip.SetToolTip(textBox_manual_bpm, Translations.TT_edit_manual_bpm[lang]);
 			toolTip.SetToolTip(pictureBox_timeline, Translations.PB_timeline[lang]);
 		}
+
+		/// <summary>Takes the options of the options dialog, writes them to the settings and applies the lock.</summary>
+		internal void set_options(bool maximize, bool disable_resizing, bool allow_shutdown, bool lock_screen, string screen_password, bool dmx_on_at_launch, int midi_on_velocity) {
+			this.maximize = maximize;
+			this.disable_resizing = disable_resizing;
+			this.allow_shutdown = allow_shutdown;
+			this.lock_screen = lock_screen;
+			this.screen_password = screen_password;
+			this.dmx_on_at_launch = dmx_on_at_launch;
+			this.midi_on_velocity = midi_on_velocity;
+			string[] keys = { "maximize", "disable_resizing", "allow_shutdown", "lock_screen", "dmx_on_at_launch" };
+			bool[] values = { maximize, disable_resizing, allow_shutdown, lock_screen, dmx_on_at_launch };
+			for (int i = 0; i < keys.Length; i++) {
+				set_string_from_ini("options", keys[i], values[i] ? "yes" : "no");
+			}
+			set_string_from_ini("options", "password", screen_password);
+			set_string_from_ini("options", "midi_on_velocity", midi_on_velocity.ToString());
+			lock_board();
+		}
+
+		/// <summary>While the screen is locked, the boards and every menu but options are disabled.</summary>
+		void lock_board() {
+			foreach (TabControl board in tabControl_board) {
+				board.Enabled = !lock_screen;
+			}
+			shutdown_computer_ToolStripMenuItem.Enabled = exit_ToolStripMenuItem.Enabled = help_ToolStripMenuItem.Enabled = !lock_screen;
+		}
+
+		#region COLOR
+		// The colour dialog sets the colour of the focused page's buttons, starting on the right-clicked one.
+		internal int color_page {
+			get { return get_focused_page(); }
+		}
+
+		internal int color_first_button {
+			get { return Math.Max(0, Math.Min(right_clicked_button.button, struct_tabpage[color_page].nb_buttons - 1)); }
+		}
+
+		internal int nb_buttons_of_page(int page) {
+			return struct_tabpage[page].nb_buttons;
+		}
+
+		internal string button_name(int page, int button) {
+			return struct_tabpage[page].struct_button[button].name;
+		}
+
+		/// <summary>Gives a button its colour, saves it (key color) and redraws it on all boards.</summary>
+		internal void set_button_color(int page, int button, Color color) {
+			struct_tabpage[page].struct_button[button].color = color;
+			set_string_from_ini("page" + (page + 1) + "_button" + (button + 1), "color", ColorTranslator.ToHtml(color));
+			refresh_button_for_all_boards(page, button);
+		}
+		#endregion
 
 		private void timer_manual_bpm_Tick(object sender, EventArgs e) {
 			manual_bpm_beat++;
@@ -212,7 +267,7 @@ namespace Live {
 		void write_ini(string section, string key, string value) {
 			string path = Path.Combine(original_path, SETTINGS_FILE);
 			List<string> lines = new List<string>(File.Exists(path) ? File.ReadAllLines(path) : new string[0]);
-			int end = -1;
+			int end = -1, found = -1;
 			bool in_section = false;
 			for (int i = 0; i < lines.Count; i++) {
 				string text = lines[i].Trim();
@@ -221,14 +276,19 @@ namespace Live {
 					in_section = string.Equals(text.Substring(1, text.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
 				}
 				else if (in_section && equal > 0 && string.Equals(text.Substring(0, equal).Trim(), key, StringComparison.OrdinalIgnoreCase)) {
-					lines.RemoveAt(i--);
-					continue;
+					found = i;
 				}
 				if (in_section && text.Length > 0) {
 					end = i + 1;
 				}
 			}
-			if (value != null) {
+			if (found >= 0 && value == null) {
+				lines.RemoveAt(found);
+			}
+			else if (found >= 0) {
+				lines[found] = key + "=" + value;
+			}
+			else if (value != null) {
 				if (end < 0) {
 					lines.Add("[" + section + "]");
 					end = lines.Count;
@@ -308,6 +368,7 @@ namespace Live {
 				for (int page = 0; page < nb_pages; page++) {
 					TabPage tab = new TabPage(struct_tabpage[page].name);
 					tab.ContextMenuStrip = contextMenuStrip_button;
+					tab.MouseDown += board_MouseDown;
 					for (int button = 0; button < struct_tabpage[page].nb_buttons; button++) {
 						Button control = new Button();
 						STRUCT_COORD coord;
@@ -318,6 +379,7 @@ namespace Live {
 						control.Text = struct_tabpage[page].struct_button[button].name;
 						control.Bounds = new Rectangle(8 + 108 * struct_tabpage[page].struct_button[button].column, 8 + 68 * struct_tabpage[page].struct_button[button].line, 100, 60);
 						control.ContextMenuStrip = contextMenuStrip_button;
+						control.MouseDown += board_MouseDown;
 						tab.Controls.Add(control);
 						refresh_button(tab, coord);
 					}
@@ -344,19 +406,25 @@ namespace Live {
 			return right_clicked_button.board >= 0 && right_clicked_button.board < nb_boards ? tabControl_board[right_clicked_button.board].SelectedIndex : -1;
 		}
 
-		private void contextMenuStrip_button_Opening(object sender, CancelEventArgs e) {
-			Control source = contextMenuStrip_button.SourceControl;
-			if (source is Button) {
-				right_clicked_button = (STRUCT_COORD)source.Tag;
+		/// <summary>
+		/// A right-click on a board notes its board, page and button (button -1 off a button)
+		/// before its menu opens.
+		/// </summary>
+		private void board_MouseDown(object sender, MouseEventArgs e) {
+			Control control = (Control)sender;
+			if (e.Button != MouseButtons.Right) {
+				return;
+			}
+			if (control.Tag is STRUCT_COORD) {
+				right_clicked_button = (STRUCT_COORD)control.Tag;
 			}
 			else {
-				right_clicked_button.board = Array.IndexOf(tabControl_board, source == null ? null : source.Parent);
+				right_clicked_button.board = Array.IndexOf(tabControl_board, control is TabPage ? control.Parent : control);
 				right_clicked_button.button = -1;
 			}
 		}
 
 		private void contextMenuStrip_page_Opening(object sender, CancelEventArgs e) {
-			right_clicked_button.board = Array.IndexOf(tabControl_board, contextMenuStrip_page.SourceControl);
 			int page = get_focused_page();
 			random_ToolStripMenuItemPage.Checked = page >= 0 && struct_tabpage[page].random;
 			sequential_ToolStripMenuItemPage.Checked = page >= 0 && struct_tabpage[page].sequential;

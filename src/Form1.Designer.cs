@@ -62,7 +62,6 @@ namespace Live {
 			this.contextMenuStrip_button.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.preset_ToolStripMenuItemButton,
 				this.color_ToolStripMenuItemButton});
-			this.contextMenuStrip_button.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip_button_Opening);
 			this.preset_ToolStripMenuItemButton.Click += new System.EventHandler(this.preset_ToolStripMenuItemButton_Click);
 			this.color_ToolStripMenuItemButton.Click += new System.EventHandler(this.color_ToolStripMenuItemButton_Click);
 			// 

@@ -12,13 +12,14 @@ namespace Live.Tests {
 		[Fact]
 		public void A_second_copy_says_already_on_and_leaves_the_first_running() {
 			using (Stage stage = new Stage(BOARD)) {
+				int others = LiveWindows();
 				Process first = Start(), second = null;
 				try {
-					Assert.True(WaitForWindow("\"LIVE\""), first.HasExited ? first.StandardError.ReadToEnd() : "running");
+					Assert.True(WaitForWindow("\"LIVE\"", others + 1), first.HasExited ? first.StandardError.ReadToEnd() : "running");
 					second = Start();
-					Assert.True(WaitForWindow("\"Error\""), Windows() + (second.HasExited ? second.StandardError.ReadToEnd() : ""));
+					Assert.True(WaitForWindow("\"Error\"", 1), Windows() + (second.HasExited ? second.StandardError.ReadToEnd() : ""));
 					Assert.False(first.HasExited, first.HasExited ? first.StandardError.ReadToEnd() : "");
-					Assert.Equal(2, Windows().Split(new[] { "\"LIVE\"" }, StringSplitOptions.None).Length);
+					Assert.Equal(others + 1, LiveWindows());
 				}
 				finally {
 					foreach (Process copy in new[] { first, second }) {
@@ -75,11 +76,19 @@ namespace Live.Tests {
 			return text;
 		}
 
-		static bool WaitForWindow(string title) {
-			for (int i = 0; i < 300 && !Windows().Contains(title); i++) {
+		static int Count(string title) {
+			return Windows().Split(new[] { title }, StringSplitOptions.None).Length - 1;
+		}
+
+		static int LiveWindows() {
+			return Count("\"LIVE\"");
+		}
+
+		static bool WaitForWindow(string title, int count) {
+			for (int i = 0; i < 300 && Count(title) < count; i++) {
 				Thread.Sleep(100);
 			}
-			return Windows().Contains(title);
+			return Count(title) == count;
 		}
 	}
 }
