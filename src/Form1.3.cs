@@ -137,6 +137,14 @@ namespace Live {
 		private void Form1_Load(object sender, EventArgs e) {
 			midi_input.ChannelMessageReceived += message => BeginInvoke((Action)(() => ProcessMidiMessage(message)));
 			midi_input.StartRecording();
+			BeatDetector.Start(beat_detected, this);
+		}
+
+		/// <summary>The beat detector calls back here, in the shape of BPM_tCallBackBPM, on each beat it hears.</summary>
+		static void beat_detected(char beat, short bpm, Form1 form) {
+			if (beat != 0) {
+				System.Threading.Interlocked.Increment(ref form.auto_bpm_beat);
+			}
 		}
 
 		void set_captions() {

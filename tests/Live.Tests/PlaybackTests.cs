@@ -170,15 +170,28 @@ namespace Live.Tests {
 			}
 		}
 
-		[Theory]
-		[InlineData(-1, "auto_bpm_beat")]
-		[InlineData(-2, "manual_bpm_beat")]
-		public void A_beat_speed_steps_on_its_beat_only(int speed, string beat) {
-			using (Stage stage = Playing("name=two\nspeed=" + speed + "\n", "two", TWO_STEPS).Start()) {
+		[Fact]
+		public void A_speed_minus_1_button_steps_once_on_each_beat_that_the_beat_detector_hears() {
+			using (Stage stage = Playing("name=two\nspeed=-1\n", "two", TWO_STEPS).Start()) {
+				Form1.BPM_tCallBackBPM beat = (Form1.BPM_tCallBackBPM)Delegate.CreateDelegate(typeof(Form1.BPM_tCallBackBPM), typeof(Form1).GetMethod("beat_detected", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic));
+				stage.Call("add_button", "two", 0, 0);
+				foreach (byte level in new byte[] { 20, 10 }) {
+					stage.Tick(20);
+					Assert.Equal(30 - level, Output(stage)[1]);
+					beat((char)1, 120, stage.Form);
+					stage.Tick(1);
+					Assert.Equal(level, Output(stage)[1]);
+				}
+			}
+		}
+
+		[Fact]
+		public void A_speed_minus_2_button_steps_on_the_manual_beat_only() {
+			using (Stage stage = Playing("name=two\nspeed=-2\n", "two", TWO_STEPS).Start()) {
 				stage.Call("add_button", "two", 0, 0);
 				stage.Tick(20);
 				Assert.Equal(10, Output(stage)[1]);
-				stage.Set(beat, stage.Get<int>(beat) + 1);
+				stage.Call("timer_manual_bpm_Tick", null, EventArgs.Empty);
 				stage.Tick(1);
 				Assert.Equal(20, Output(stage)[1]);
 			}
