@@ -88,17 +88,20 @@ namespace Live {
 			screen_password = get_string_from_ini("options", "password", SETTINGS_FILE);
 			dmx_on_at_launch = get_bool_from_ini("options", "dmx_on_at_launch");
 			midi_on_velocity = get_int_from_ini("options", "midi_on_velocity", SETTINGS_FILE);
-			if (get_int_from_ini("options", "manual_bpm", SETTINGS_FILE) > 0) {
-				manual_bpm = get_int_from_ini("options", "manual_bpm", SETTINGS_FILE);
+			manual_bpm = get_int_from_ini("options", "manual_bpm", SETTINGS_FILE, manual_bpm);
+			if (manual_bpm <= 0) {
+				manual_bpm = 120;
 			}
 			set_captions();
 
 			panel_boards.ColumnCount = nb_boards == 1 ? 1 : 2;
 			panel_boards.RowCount = nb_boards == 4 ? 2 : 1;
+			panel_boards.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
+			panel_boards.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
+			panel_boards.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
+			panel_boards.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
 			tabControl_board = new TabControl[nb_boards];
 			for (int board = 0; board < nb_boards; board++) {
-				panel_boards.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
-				panel_boards.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
 				tabControl_board[board] = new TabControl();
 				tabControl_board[board].Dock = DockStyle.Fill;
 				tabControl_board[board].ContextMenuStrip = contextMenuStrip_page;
