@@ -15,8 +15,7 @@ namespace Live.Tests {
 		const string ONE_STEP = "[scene]\nsteps=1\n[step1]\nlength=1\nlevel=3:1\n";
 
 		static Stage Playing(string button, params string[] scenes) {
-			Stage stage = new Stage("[page1]\nname=Stage\n[page1_button1]\n" + button, scenes);
-			return stage;
+			return new Stage("[page1]\nname=Stage\n[page1_button1]\n" + button, scenes);
 		}
 
 		static byte[] Output(Stage stage) {
