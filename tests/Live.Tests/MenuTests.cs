@@ -74,7 +74,7 @@ namespace Live.Tests {
 				Click(stage, "sequential_ToolStripMenuItemPage");
 				Assert.Contains("random=false", stage.Settings);
 				Assert.Contains("sequential=yes", stage.Settings);
-				Assert.True((bool)stage.Get<Array>("struct_tabpage").GetValue(0).GetType().GetField("sequential").GetValue(stage.Get<Array>("struct_tabpage").GetValue(0)));
+				Assert.True((bool)stage.Page(0, "sequential"));
 			}
 		}
 

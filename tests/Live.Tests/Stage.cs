@@ -75,18 +75,20 @@ namespace Live.Tests {
 			return typeof(Form1).GetMethod(method, ANY).Invoke(Form, arguments);
 		}
 
+		/// <summary>A field of a page of struct_tabpage, as Form1 holds it.</summary>
+		public object Page(int page, string field) {
+			object tab = Get<Array>("struct_tabpage").GetValue(page);
+			return tab.GetType().GetField(field).GetValue(tab);
+		}
+
 		/// <summary>A field of a button of struct_tabpage, as Form1 holds it.</summary>
 		public object Button(int page, int button, string field) {
-			Array pages = Get<Array>("struct_tabpage");
-			object tab = pages.GetValue(page);
-			Array buttons = (Array)tab.GetType().GetField("struct_button").GetValue(tab);
-			object b = buttons.GetValue(button);
+			object b = ((Array)Page(page, "struct_button")).GetValue(button);
 			return b.GetType().GetField(field).GetValue(b);
 		}
 
 		public void SetButton(int page, int button, string field, object value) {
-			object tab = Get<Array>("struct_tabpage").GetValue(page);
-			Array buttons = (Array)tab.GetType().GetField("struct_button").GetValue(tab);
+			Array buttons = (Array)Page(page, "struct_button");
 			object b = buttons.GetValue(button);
 			b.GetType().GetField(field).SetValue(b, value);
 			buttons.SetValue(b, button);
