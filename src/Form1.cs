@@ -495,10 +495,10 @@ namespace Live
 						fixed (byte* scr = arrDMXValues)
 						{
 							cds.lpData = (IntPtr)scr;
+							cds.cbData = 1024 + PROGRAM_NAME_LENGTH;
+							SendMessage(winhandle, WM_COPYDATA, 0, ref cds);
 						}
 					}
-					cds.cbData = 1024 + PROGRAM_NAME_LENGTH;
-					SendMessage(winhandle, WM_COPYDATA, 0, ref cds);
 				}
 			} 
 		}
