@@ -624,8 +624,9 @@ namespace Live {
 						// si channel nul, répond à tous les canaux
 						if (struct_tabpage[j].struct_button[k].midi_channel == 0 || struct_tabpage[j].struct_button[k].midi_channel == midi_channel + 1) {
 							if (struct_tabpage[j].struct_button[k].midi_note == data1) {
-									// swap puis on off
-									if (struct_tabpage[j].swap) {
+									// In swap mode, starting this button first stops every
+									// other active button on the same page.
+									if (struct_tabpage[j].swap && note_on && !struct_tabpage[j].struct_button[k].on && data2 > (struct_tabpage[j].struct_button[k].flash ? midi_on_velocity : 64)) {
 										for (i = 0; i < struct_tabpage[j].nb_buttons; i++) {
 											if (struct_tabpage[j].struct_button[i].on && i != k) {
 												struct_tabpage[j].struct_button[i].on = false;

@@ -109,12 +109,14 @@ namespace Live.Tests {
 		}
 
 		[Fact]
-		public void MIDI_buttons_answer_their_own_channel_and_keep_a_solo_page_solo() {
+		public void MIDI_buttons_answer_their_own_channel_and_only_a_started_one_stops_the_rest_of_a_solo_page() {
 			using (Stage stage = Board("swap=yes\n", "midi_channel=2\nmidi_note=60\n", "midi_channel=3\nmidi_note=61\n")) {
 				Note(stage, ChannelCommand.NoteOn, 0, 60, 127);
 				Assert.Equal(new[] { false, false }, On(stage, 2));
 				Note(stage, ChannelCommand.NoteOn, 1, 60, 127);
 				Note(stage, ChannelCommand.NoteOn, 2, 61, 127);
+				Assert.Equal(new[] { false, true }, On(stage, 2));
+				Note(stage, ChannelCommand.NoteOff, 1, 60, 0);
 				Assert.Equal(new[] { false, true }, On(stage, 2));
 			}
 		}
