@@ -195,7 +195,7 @@ namespace Live
 											}
 										}
 									}
-									if (new_button >= 0)
+									if (new_button >= 0 && new_button != current_button)
 									{
 										struct_tabpage[scene[j].page].struct_button[new_button].on = true;
 										add_button(struct_tabpage[scene[j].page].struct_button[new_button].name, scene[j].page, new_button);
