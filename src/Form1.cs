@@ -569,10 +569,11 @@ namespace Live
 				add = get_int_from_ini("Fixture" + (j + 1), "address", FIXTURE_INI_FILE);
 				ArrayList table = new ArrayList();
 				model = get_string_from_ini("Fixture" + (j + 1), "model", FIXTURE_INI_FILE);
+				StreamReader sr = null;
 				try
 				{
 					// Each model file is read line by line.
-					StreamReader sr = new StreamReader(original_path + PRIVATE_FIXTURE_FOLDER + model + ".txt");
+					sr = new StreamReader(original_path + PRIVATE_FIXTURE_FOLDER + model + ".txt");
 					string line;
 					while ((line = sr.ReadLine()) != null)
 					{
@@ -607,7 +608,6 @@ namespace Live
 						}
 						table.Add(line);
 					}
-					sr.Close();
 					// Only fixtures with at least one pan/tilt channel take an entry, so k and
 					// nb_struct_16bits always stay equal.
 					if (is_16bits)
@@ -623,6 +623,11 @@ namespace Live
 					// and the remaining fixtures are still read.
 					is_missing = true;
 					missing_text = missing_text + " + " + model;
+				}
+				finally
+				{
+					if (sr != null)
+						sr.Close();
 				}
 				j++;
 				name = get_string_from_ini("Fixture" + (j + 1), "name", FIXTURE_INI_FILE);
