@@ -131,8 +131,10 @@ namespace Live
 								if (struct_tabpage[scene[j].page].struct_button[scene[j].button].no_loop)
 								{
 									struct_tabpage[scene[j].page].struct_button[scene[j].button].on = false;
+									temp = scene[j].page;
+									current_button = scene[j].button;
 									remove_button(struct_tabpage[scene[j].page].struct_button[scene[j].button].name);
-									refresh_button_for_all_boards(scene[j].page, scene[j].button);
+									refresh_button_for_all_boards(temp, current_button);
 								}
 								if (struct_tabpage[scene[j].page].random)
 								{

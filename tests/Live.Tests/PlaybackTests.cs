@@ -101,14 +101,15 @@ namespace Live.Tests {
 		}
 
 		[Fact]
-		public void A_no_loop_button_goes_off_after_its_last_step() {
-			using (Stage stage = Playing("name=two\nno_loop=yes\n", "two", TWO_STEPS).Start()) {
-				stage.Call("add_button", "two", 0, 0);
+		public void A_no_loop_button_goes_off_after_its_last_step_and_its_board_button_with_it() {
+			using (Stage stage = Playing("name=two\nno_loop=yes\n" + ALWAYS + "[page1_button2]\nname=one\nline=1\n" + ALWAYS, "two", TWO_STEPS, "one", ONE_STEP).Start()) {
+				stage.Call("timer_calendar_Tick", null, EventArgs.Empty);
 				stage.Tick(4);
-				Assert.Equal(1, stage.Get<int>("nb_scenes"));
+				Assert.Equal(2, stage.Get<int>("nb_scenes"));
 				stage.Tick(1);
-				Assert.Equal(0, stage.Get<int>("nb_scenes"));
+				Assert.Equal(1, stage.Get<int>("nb_scenes"));
 				Assert.False((bool)stage.Button(0, 0, "on"));
+				Assert.NotEqual(System.Drawing.Color.Lime, stage.Get<TabControl[]>("tabControl_board")[0].TabPages[0].Controls[0].BackColor);
 			}
 		}
 
