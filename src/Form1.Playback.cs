@@ -39,7 +39,7 @@ namespace Live
 			COPYDATASTRUCT cds;
 			byte tempX;
 			byte[] arrDMXValues;
-			string TEST1 = "user screen";
+			string program_name = "user screen";
 			IntPtr winhandle;
 			System.Text.Encoding enc;
 
@@ -451,8 +451,6 @@ namespace Live
 			previous_manual_bpm_beat = manual_bpm_beat;
 			if (live_dmx_is_on || live_3d_is_on)
 			{
-				TEST1 = "user screen";
-				hardware.name = new byte[20];
 				hardware.dmx = new byte[1024];
 
 				// Output is forwarded only when a window titled "control_board" exists. Otherwise
@@ -483,8 +481,7 @@ namespace Live
 					// The payload is the null-terminated sender name in code page 1252, followed
 					// by the 1024 channel bytes starting at offset PROGRAM_NAME_LENGTH.
 					enc = System.Text.Encoding.GetEncoding(1252);
-					byte[] result = enc.GetBytes(TEST1 + '\0');
-					hardware.name = result;
+					hardware.name = enc.GetBytes(program_name + '\0');
 					// The message carries the payload with dwData 1 and a size of 1024 +
 					// PROGRAM_NAME_LENGTH bytes.
 					cds.dwData = 1;
