@@ -32,7 +32,7 @@ namespace Live
 			int new_button;
 			int current_line;
 			int current_column;
-			int new_index;
+			int current_page;
 			int temp;
 			int angle;
 			HARDWARE_STRUCT hardware;
@@ -131,10 +131,10 @@ namespace Live
 								if (struct_tabpage[scene[j].page].struct_button[scene[j].button].no_loop)
 								{
 									struct_tabpage[scene[j].page].struct_button[scene[j].button].on = false;
-									temp = scene[j].page;
+									current_page = scene[j].page;
 									current_button = scene[j].button;
 									remove_button(struct_tabpage[scene[j].page].struct_button[scene[j].button].name);
-									refresh_button_for_all_boards(temp, current_button);
+									refresh_button_for_all_boards(current_page, current_button);
 								}
 								if (struct_tabpage[scene[j].page].random)
 								{
@@ -152,9 +152,9 @@ namespace Live
 										struct_tabpage[scene[j].page].struct_button[current_button].on = false;
 										// The page is saved before remove_button, and the refresh
 										// uses the saved value.
-										temp = scene[j].page;
+										current_page = scene[j].page;
 										remove_button(struct_tabpage[scene[j].page].struct_button[current_button].name);
-										refresh_button_for_all_boards(temp, current_button);
+										refresh_button_for_all_boards(current_page, current_button);
 									}
 								}
 								if (struct_tabpage[scene[j].page].sequential)
@@ -203,9 +203,9 @@ namespace Live
 										add_button(struct_tabpage[scene[j].page].struct_button[new_button].name, scene[j].page, new_button);
 										refresh_button_for_all_boards(scene[j].page, new_button);
 										struct_tabpage[scene[j].page].struct_button[current_button].on = false;
-										new_index = scene[j].page;
+										current_page = scene[j].page;
 										remove_button(struct_tabpage[scene[j].page].struct_button[current_button].name);
-										refresh_button_for_all_boards(new_index, current_button);
+										refresh_button_for_all_boards(current_page, current_button);
 									}
 								}// end if (struct_tabpage[scene[j].page].sequential)
 							}
@@ -293,26 +293,26 @@ namespace Live
 											// back by NB_FIXTURES. Tilt follows one of sin/cos and
 											// pan the other, so the head moves on a curve instead
 											// of a straight line.
-											temp = NB_FIXTURES * scene[j].counter / scene[j].step[scene[j].counter_step].length_modified;
+											angle = NB_FIXTURES * scene[j].counter / scene[j].step[scene[j].counter_step].length_modified;
 											// Pan and tilt moving in the same direction take one
 											// arc. Moving in opposite directions uses the mirrored
 											// formulas so the curve still bends the same way.
 											if (scene[j].dmx_previous[struct_16bits[l].pan - 1] < (scene[j].dmx_next[struct_16bits[l].pan - 1]) && (scene[j].dmx_previous[i] < scene[j].dmx_next[i]) ||
 												 (scene[j].dmx_previous[struct_16bits[l].pan - 1] > (scene[j].dmx_next[struct_16bits[l].pan - 1]) && (scene[j].dmx_previous[i] > scene[j].dmx_next[i])))
 											{
-												k =(int)(1000 * Math.Cos(Math.PI/2*(temp)/1000));
+												k =(int)(1000 * Math.Cos(Math.PI/2*(angle)/1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
 												dmx[i] = (byte)((scene[j].dmx_next[i]) - ((byte)k));
-												k = (int)(1000 * Math.Sin(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
 												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_previous[struct_16bits[l].pan - 1]) + ((byte)k));
 											}
 											else
 											{
-												k = (int)(1000 * Math.Sin(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
 												dmx[i] = (byte)((scene[j].dmx_previous[i]) + ((byte)k));
-												k = (int)(1000 * Math.Cos(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Cos(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
 												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_next[struct_16bits[l].pan - 1]) - ((byte)k));
 											}
@@ -375,25 +375,25 @@ namespace Live
 									{
 										if (struct_16bits[l].tilt - 1 == i)
 										{
-											temp = NB_FIXTURES * scene[j].counter / scene[j].step[scene[j].counter_step].length_modified;
+											angle = NB_FIXTURES * scene[j].counter / scene[j].step[scene[j].counter_step].length_modified;
 											if (scene[j].dmx_previous[struct_16bits[l].pan - 1] < (scene[j].dmx_next[struct_16bits[l].pan - 1]) && (scene[j].dmx_previous[i] < scene[j].dmx_next[i]) ||
 												 (scene[j].dmx_previous[struct_16bits[l].pan - 1] > (scene[j].dmx_next[struct_16bits[l].pan - 1]) && (scene[j].dmx_previous[i] > scene[j].dmx_next[i])))
 											{
 												// CLOCKWISEX swaps the sin and cos roles relative to
 												// CLOCKWISE, so the arc bows to the other side.
-												k = (int)(1000 * Math.Sin(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
 												dmx[i] = (byte)((scene[j].dmx_previous[i]) + ((byte)k));
-												k = (int)(1000 * Math.Cos(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Cos(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
 												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_next[struct_16bits[l].pan - 1]) - ((byte)k));
 											}
 											else
 											{
-												k = (int)(1000 * Math.Cos(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Cos(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
 												dmx[i] = (byte)((scene[j].dmx_next[i]) - ((byte)k));
-												k = (int)(1000 * Math.Sin(Math.PI / 2 * (temp) / 1000));
+												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
 												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_previous[struct_16bits[l].pan - 1]) + ((byte)k));
 											}
