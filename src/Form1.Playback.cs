@@ -302,19 +302,19 @@ namespace Live
 											{
 												k =(int)(1000 * Math.Cos(Math.PI/2*(angle)/1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
-												dmx[i] = (byte)((scene[j].dmx_next[i]) - ((byte)k));
+												dmx[i] = (byte)(scene[j].dmx_next[i] - k);
 												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
-												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_previous[struct_16bits[l].pan - 1]) + ((byte)k));
+												dmx[struct_16bits[l].pan - 1] = (byte)(scene[j].dmx_previous[struct_16bits[l].pan - 1] + k);
 											}
 											else
 											{
 												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
-												dmx[i] = (byte)((scene[j].dmx_previous[i]) + ((byte)k));
+												dmx[i] = (byte)(scene[j].dmx_previous[i] + k);
 												k = (int)(1000 * Math.Cos(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
-												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_next[struct_16bits[l].pan - 1]) - ((byte)k));
+												dmx[struct_16bits[l].pan - 1] = (byte)(scene[j].dmx_next[struct_16bits[l].pan - 1] - k);
 											}
 										}
 										if (struct_16bits[l].tilt_fine - 1 == i)
@@ -383,19 +383,19 @@ namespace Live
 												// CLOCKWISE, so the arc bows to the other side.
 												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
-												dmx[i] = (byte)((scene[j].dmx_previous[i]) + ((byte)k));
+												dmx[i] = (byte)(scene[j].dmx_previous[i] + k);
 												k = (int)(1000 * Math.Cos(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
-												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_next[struct_16bits[l].pan - 1]) - ((byte)k));
+												dmx[struct_16bits[l].pan - 1] = (byte)(scene[j].dmx_next[struct_16bits[l].pan - 1] - k);
 											}
 											else
 											{
 												k = (int)(1000 * Math.Cos(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[i] - scene[j].dmx_previous[i]) / NB_FIXTURES;
-												dmx[i] = (byte)((scene[j].dmx_next[i]) - ((byte)k));
+												dmx[i] = (byte)(scene[j].dmx_next[i] - k);
 												k = (int)(1000 * Math.Sin(Math.PI / 2 * (angle) / 1000));
 												k = k * (scene[j].dmx_next[struct_16bits[l].pan - 1] - scene[j].dmx_previous[struct_16bits[l].pan - 1]) / NB_FIXTURES;
-												dmx[struct_16bits[l].pan - 1] = (byte)((scene[j].dmx_previous[struct_16bits[l].pan - 1]) + ((byte)k));
+												dmx[struct_16bits[l].pan - 1] = (byte)(scene[j].dmx_previous[struct_16bits[l].pan - 1] + k);
 											}
 										}
 										if (struct_16bits[l].tilt_fine - 1 == i)
