@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Text;
 using System.IO;
-using System.Collections;
 using Multimedia.Midi;
 
 namespace Live
@@ -545,9 +544,9 @@ namespace Live
 		void read_16bits_channels()
 		{
 			int j = 0;
-			int g = 0;
+			int channel = 0;
 			int k = 0;
-			int add;
+			int address;
 			bool is_16bits;
 			string name;
 			string model;
@@ -565,8 +564,7 @@ namespace Live
 			while (name != "")
 			{
 				is_16bits = false;
-				add = get_int_from_ini("Fixture" + (j + 1), "address", FIXTURE_INI_FILE);
-				ArrayList table = new ArrayList();
+				address = get_int_from_ini("Fixture" + (j + 1), "address", FIXTURE_INI_FILE);
 				model = get_string_from_ini("Fixture" + (j + 1), "model", FIXTURE_INI_FILE);
 				StreamReader sr = null;
 				try
@@ -577,7 +575,7 @@ namespace Live
 					while ((line = sr.ReadLine()) != null)
 					{
 						// Every line containing "Channel" counts as one channel. The address is
-						// the fixture base address plus the zero-based channel offset g, so a
+						// the fixture base address plus the zero-based channel offset, so a
 						// fixture at 10 whose third channel is pan gives pan = 12.
 						if (line.Contains("Channel"))
 						{
@@ -585,27 +583,26 @@ namespace Live
 							// those names also end with "pan" or "tilt".
 							if (line.EndsWith("upan"))
 							{
-								struct_16bits[k].pan_fine = add + g;
+								struct_16bits[k].pan_fine = address + channel;
 								is_16bits = true;
 							}
 							else if (line.EndsWith("utilt"))
 							{
-								struct_16bits[k].tilt_fine = add + g;
+								struct_16bits[k].tilt_fine = address + channel;
 								is_16bits = true;
 							}
 							else if (line.EndsWith("pan"))
 							{
-								struct_16bits[k].pan = add + g;
+								struct_16bits[k].pan = address + channel;
 								is_16bits = true;
 							}
 							else if (line.EndsWith("tilt"))
 							{
-								struct_16bits[k].tilt = add + g;
+								struct_16bits[k].tilt = address + channel;
 								is_16bits = true;
 							}
-							g++;
+							channel++;
 						}
-						table.Add(line);
 					}
 					// Only fixtures with at least one pan/tilt channel take an entry, so k and
 					// nb_struct_16bits always stay equal.
@@ -630,8 +627,8 @@ namespace Live
 				}
 				j++;
 				name = get_string_from_ini("Fixture" + (j + 1), "name", FIXTURE_INI_FILE);
-				// g restarts for each fixture, including one whose file failed part way through.
-				g = 0;
+				// channel restarts for each fixture, including one whose file failed part way through.
+				channel = 0;
 			}
 			if (is_missing)
 			{
