@@ -357,7 +357,7 @@ namespace Live
 										}										
 									}
 								}
-								catch (Exception e1)
+								catch
 								{									
 									MessageBox.Show("Problem: step length = 0 (CLOCKWISE)");
 								}							
@@ -435,7 +435,7 @@ namespace Live
 										}
 									}
 								}
-								catch (Exception e1)
+								catch
 								{
 									MessageBox.Show("Problem: step length = 0 (CLOCKWISEX)");
 								}
