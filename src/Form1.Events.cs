@@ -162,7 +162,7 @@ namespace Live {
 		/// </summary>
 		protected override void WndProc(ref System.Windows.Forms.Message message) { 
 			 
-			string process_name;
+			string payload;
 			int i;
 
 			switch (message.Msg) {
@@ -181,20 +181,20 @@ namespace Live {
 						// Payload is "position|file|mode|speed|loop". A payload with fewer than
 						// five fields or a non-numeric position, mode or loop is ignored.
 						case 52:
-							process_name = Marshal.PtrToStringAnsi(cds.lpData);
-							if (process_name.Length > 0 && process_name.Contains("|")) {
-								string[] fields = process_name.Split('|');
+							payload = Marshal.PtrToStringAnsi(cds.lpData);
+							if (payload.Length > 0 && payload.Contains("|")) {
+								string[] fields = payload.Split('|');
 								int position, mode, loop;
 								if (fields.Length < 5 || !int.TryParse(fields[0], out position) || !int.TryParse(fields[2], out mode) || !int.TryParse(fields[4], out loop)) {
 									break;
 								}
 								// Positions arrive offset by two, so position 2 maps to slot 0 of
-								// timeline_scene and button 0 of page 29.
+								// timeline_scene and button 0 of TIMELINE_PAGE (page 29).
 								position -= 2;
-								if (position < 0 || position >= timeline_scene.Length || position >= struct_tabpage[29].struct_button.Length) {
+								if (position < 0 || position >= timeline_scene.Length || position >= struct_tabpage[TIMELINE_PAGE].struct_button.Length) {
 									break;
 								}
-								string scene = Path.GetFileNameWithoutExtension(fields[1]);
+								string scene_name = Path.GetFileNameWithoutExtension(fields[1]);
 
 								try {
 									// The previous scene in this slot is stopped before it is
@@ -206,32 +206,32 @@ namespace Live {
 								}
 								catch { }
 
-								timeline_scene[position] = scene;
+								timeline_scene[position] = scene_name;
 
 								// Mode 0 stores speed -1 and mode 1 stores speed -2. Any other
 								// mode takes the numeric speed field, with 100 used when that
 								// field is missing, non-numeric or not positive.
 								switch (mode) {
 									case 0:
-										struct_tabpage[29].struct_button[position].speed = -1;
+										struct_tabpage[TIMELINE_PAGE].struct_button[position].speed = -1;
 										break;
 									case 1:
-										struct_tabpage[29].struct_button[position].speed = -2;
+										struct_tabpage[TIMELINE_PAGE].struct_button[position].speed = -2;
 										break;
 									default:
 										if (!int.TryParse(fields[3], out i) || i <= 0) {
 											i = 100;
 										}
-										struct_tabpage[29].struct_button[position].speed = i;
+										struct_tabpage[TIMELINE_PAGE].struct_button[position].speed = i;
 										break;
 								}
 
 								// A loop value of 0 marks the button as play-once. Any other
 								// value, including negative ones, keeps it looping.
-								struct_tabpage[29].struct_button[position].no_loop = (loop == 0);
+								struct_tabpage[TIMELINE_PAGE].struct_button[position].no_loop = (loop == 0);
 
-								struct_tabpage[29].struct_button[position].name = timeline_scene[position];
-								add_button(timeline_scene[position], 29, position);
+								struct_tabpage[TIMELINE_PAGE].struct_button[position].name = timeline_scene[position];
+								add_button(timeline_scene[position], TIMELINE_PAGE, position);
 								pictureBox_timeline.BackgroundImage = Live.Properties.Resources.green_light;
 							}
 							break;
@@ -271,8 +271,8 @@ namespace Live {
 						// Convert.ToInt32 throw outside the try block. As with command 52, the
 						// number is offset by two before indexing.
 						case 55:
-							process_name = Marshal.PtrToStringAnsi(cds.lpData);
-							i = Convert.ToInt32(process_name);
+							payload = Marshal.PtrToStringAnsi(cds.lpData);
+							i = Convert.ToInt32(payload);
 							i -= 2;
 
 							try {
