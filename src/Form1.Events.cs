@@ -107,7 +107,7 @@ namespace Live {
 		}
 
 		private struct STRUCT_BUTTON {
-			// postion
+			// position
 			public int line;
 			public int column;
 			public string name;
@@ -399,7 +399,7 @@ namespace Live {
 			}
 		}
 
-		#region REFRESH
+		#region MANUAL BPM
 		/// <summary>
 		/// A value of 0 or non-numeric text raises an exception, and the text box then reverts to
 		/// the last valid bpm. Example: 120 bpm gives a 500 ms timer interval.
